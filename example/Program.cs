@@ -71,7 +71,8 @@ public static class Program
 				else
 					Input.SetButton(hold, true);
 			}
-			for (int frame = 0; frame < Math.Round(seconds * 60); frame++)
+			int frames = (int)Math.Round(seconds * 60);
+			for (int frame = 0; frame < frames; frame++)
 				Engine.Frame(1f / 60, objects);
 			foreach (GameObject gameObject in objects)
 				Console.WriteLine(Describe(gameObject));
