@@ -113,7 +113,7 @@ namespace UnityEngine
 				Call(behaviour, "Update");
 			foreach (MonoBehaviour behaviour in behaviours)
 			{
-				foreach (MonoBehaviour.Invocation invocation in behaviour.invocations.ToArray())
+				foreach (MonoBehaviour.Invocation invocation in behaviour.invocations)
 				{
 					if (invocation.due <= clock)
 					{
