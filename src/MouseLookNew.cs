@@ -26,7 +26,7 @@ public class MouseLookNew : MonoBehaviour
 	void Start()
 	{
 		if (GetComponent<Rigidbody>())
-			GetComponent<Rigidbody>().freezeRotation = false;
+			GetComponent<Rigidbody>().freezeRotation = true;
 		// Rotations below are applied on top of this starting orientation, so the object keeps
 		// whatever facing it had in the scene.
 		originalRotation = transform.localRotation;

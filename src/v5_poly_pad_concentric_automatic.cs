@@ -41,6 +41,7 @@ public class v5_poly_pad_concentric_automatic : MonoBehaviour
 
     Vector3 thisPos;
     Color thisColor;
+    float thisVolume;
     float thisPosX;
     float thisPosY;
     float thisPosZ;
@@ -191,6 +192,7 @@ public class v5_poly_pad_concentric_automatic : MonoBehaviour
         }
 
         aud1.volume = Random.Range(volumeMin, volumeMax);
+        thisVolume = aud1.volume;
         aud1.spatialize = true;
         aud1.spatialBlend = 1;
         aud1.dopplerLevel = 0;
@@ -300,6 +302,8 @@ public class v5_poly_pad_concentric_automatic : MonoBehaviour
 
             loopBackAndForthCount = Random.Range(1, 5);
             loopBandFCounting = 0;
+            // Each play starts at the sphere's own volume; the round trips of the last one lowered it.
+            aud1.volume = thisVolume;
 
             float hval;
             float sval;

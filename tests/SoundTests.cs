@@ -147,5 +147,11 @@ public class SoundTests : Scene
 		Assert.Equal(volume - 0.01f * roundTrips, source.volume, 4);
 		Run(1, sphere);
 		Assert.Equal(colour, renderer.material.color);
+
+		// The next play starts at the sphere's own volume again: wait out this cycle and up to two more.
+		for (int frame = 0; frame < 2 * twoCycles && !source.isPlaying; frame++)
+			Run(1, sphere);
+		Assert.True(source.isPlaying);
+		Assert.Equal(volume, source.volume);
 	}
 }
