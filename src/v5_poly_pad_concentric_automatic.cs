@@ -155,14 +155,14 @@ public class v5_poly_pad_concentric_automatic : MonoBehaviour
         pitches[11] = pitches[10] * 1.3333f;
         pitches[12] = pitches[11] * 1.3333f;
 
-        int x = Random.Range(55, 88);
-        int q = Random.Range(11, 44);
+        int forwardTurnPercent = Random.Range(55, 88);
+        int backwardTurnPercent = Random.Range(11, 44);
 
         // Forward passes turn back at between 55% and 87% of the clip, and backward passes turn at
-        // between 11% and 43%. For example, a 100000-sample clip with x=70 and q=20 bounces
+        // between 11% and 43%. For example, a 100000-sample clip with turns at 70% and 20% bounces
         // between sample 20000 and sample 70000.
-        clipLength = (int)Mathf.Floor(aud1.clip.samples * x / 100);
-        clipLengthStart = (int)Mathf.Floor(aud1.clip.samples * q / 100);
+        clipLength = (int)Mathf.Floor(aud1.clip.samples * forwardTurnPercent / 100);
+        clipLengthStart = (int)Mathf.Floor(aud1.clip.samples * backwardTurnPercent / 100);
 
         // The piano clips always use a fixed turnaround sample of 9000 instead of the random
         // start.
