@@ -48,7 +48,7 @@ public class spaceship : MonoBehaviour
 		{
 			// Left shift replaces the input with a straight local up push for the frame it is
 			// pressed.
-			moveDirection = new Vector3(0, 1, 0);
+			moveDirection = Vector3.up;
 		}
 
 		moveDirection = transform.TransformDirection(moveDirection);
