@@ -67,7 +67,7 @@ public class the_sun_is_for_everyone : MonoBehaviour
 
 
 	/// <summary>
-	/// threeQuartersHertz is derived from this at start; neither is read in the shown code.
+	/// threeQuartersHertz is derived from this at start; nothing reads either after that.
 	/// </summary>
 	float oneHertz = 0.00022636726f;
 	float threeQuartersHertz;
